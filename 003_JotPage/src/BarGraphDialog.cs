@@ -574,30 +574,30 @@ namespace JotPage
 		{
 			// Sorting defaults to none and the style defaults to horizontal wide, matching the
 			// radio buttons checked in the designer.
-			UnicodeIcons.BarGraphSortingStyle gs = UnicodeIcons.BarGraphSortingStyle.dontSort;
+			UnicodeIcons.BarGraphSortingStyle gs = UnicodeIcons.BarGraphSortingStyle.NoSort;
 
 			if(radioButton_Category.Checked)
 			{
-				gs = UnicodeIcons.BarGraphSortingStyle.categoryNameAlphabetical;
+				gs = UnicodeIcons.BarGraphSortingStyle.Alphabetically;
 			}
 			else if(radioButton_ValueAscending.Checked)
 			{
-				gs = UnicodeIcons.BarGraphSortingStyle.valueAscending;
+				gs = UnicodeIcons.BarGraphSortingStyle.AmountAscending;
 			}
 			else if(radioButton_ValueDescending.Checked)
 			{
-				gs = UnicodeIcons.BarGraphSortingStyle.valueDescending;
+				gs = UnicodeIcons.BarGraphSortingStyle.AmountDescending;
 			}
 
-			UnicodeIcons.GraphType gt = UnicodeIcons.GraphType.horizWide;
+			UnicodeIcons.GraphType gt = UnicodeIcons.GraphType.HorizontalWide;
 
 			if(radioButton_HorzNarrow.Checked)
 			{
-				gt = UnicodeIcons.GraphType.horizNarrow;
+				gt = UnicodeIcons.GraphType.HorizontalNarrow;
 			}
 			else if(radioButton_VerticalWide.Checked)
 			{
-				gt = UnicodeIcons.GraphType.vertWide;
+				gt = UnicodeIcons.GraphType.Vertical;
 			}
 
 			if(textBox_NarrowGraphCharacter.Text.Length > 0)

@@ -464,11 +464,11 @@ namespace JotPage
 					break;
 			}
 			// Large is used when neither Small nor Tiny is checked.
-			UnicodeIcons.CalendarSize cs = UnicodeIcons.CalendarSize.Large;
+			UnicodeIcons.CalendarSize cs = UnicodeIcons.CalendarSize.ExtraLarge;
 			if (radioButton_Small.Checked)
-				cs = UnicodeIcons.CalendarSize.Small;
+				cs = UnicodeIcons.CalendarSize.Normal;
 			else if (radioButton_Tiny.Checked)
-				cs = UnicodeIcons.CalendarSize.Tiny;
+				cs = UnicodeIcons.CalendarSize.Small;
 			// Notices are passed in list order.
 			ArrayList ac = new ArrayList();
 			foreach (UnicodeIcons.CalendarNotice notice in listBox_Announcements.Items)
