@@ -201,7 +201,7 @@ namespace Calrizo.Common.UnicodeIcons
 			return WordBox(innerWord, borders, l[0], l[1], l[2]);
 		}
 
-		// A box of the given borders around rows that are already as wide as the box's inside.
+		// A box of the given borders around rows, each padded with spaces to the box's inside width.
 		private static ArrayList framed(int borders, int inner, string[] rows)
 		{
 			ArrayList result = new ArrayList();
@@ -452,13 +452,15 @@ namespace Calrizo.Common.UnicodeIcons
 			right = Math.Max(right + 2, length - left - 3);
 
 			ArrayList result = new ArrayList();
-			result.Add("┌" + new string('─', left) + "┬" + new string('─', right) + "┐");
+			// a horizontal line across both columns from its left end, line, column split and right end
+			Func<string, string> rule = c => c[0] + new string(c[1], left) + c[2] + new string(c[1], right) + c[3];
+			result.Add(rule("┌─┬┐"));
 			for (int i = 0; i < announcements.Length; i++)
 			{
 				if (i == 1 && showHeader)
-					result.Add("╞" + new string('═', left) + "╪" + new string('═', right) + "╡");
+					result.Add(rule("╞═╪╡"));
 				else if (i > 0)
-					result.Add("├" + new string('─', left) + "┼" + new string('─', right) + "┤");
+					result.Add(rule("├─┼┤"));
 				string[] titles = lines(announcements[i].Title);
 				string[] messages = lines(announcements[i].Message);
 				for (int j = 0; j < Math.Max(titles.Length, messages.Length); j++)
@@ -468,7 +470,7 @@ namespace Calrizo.Common.UnicodeIcons
 					result.Add("│ " + title.PadRight(left - 1) + "│ " + message.PadRight(right - 1) + "│");
 				}
 			}
-			result.Add("└" + new string('─', left) + "┴" + new string('─', right) + "┘");
+			result.Add(rule("└─┴┘"));
 			return join(result);
 		}
 
@@ -678,19 +680,19 @@ namespace Calrizo.Common.UnicodeIcons
 					for (int i = 1; i < message.Length; i++)
 						list.Add(new string(' ', n.Target.ToString().Length + 3) + message[i]);
 				}
-			int inner = Math.Max(7 * cell + 1, widest((string[]) list.ToArray(typeof(string))) + 1);
+			string[] noticeRows = (string[]) list.ToArray(typeof(string));
+			int inner = Math.Max(7 * cell + 1, widest(noticeRows) + 1);
 
 			rows.Insert(0, centre(title, inner, ' '));
 			for (int i = 1; i < rows.Count; i++)
 				rows[i] = " " + rows[i];
 			ArrayList boxed = framed(borders, inner, (string[]) rows.ToArray(typeof(string)));
-			if (list.Count > 0)
+			if (noticeRows.Length > 0)
 			{
+				ArrayList listed = framed(borders, inner, noticeRows);
+				listed[0] = "╟" + new string('─', inner) + "╢";
 				boxed.RemoveAt(boxed.Count - 1);
-				boxed.Add("╟" + new string('─', inner) + "╢");
-				foreach (string line in list)
-					boxed.Add("║" + line.PadRight(inner) + "║");
-				boxed.Add("╚" + new string('═', inner) + "╝");
+				boxed.AddRange(listed);
 			}
 			return join(boxed);
 		}
