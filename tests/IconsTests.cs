@@ -20,6 +20,7 @@ namespace Calrizo.Tests
 		{
 			Assert.Equal(Printed("┌──┐ a", "│OK│ b", "└──┘ c"), Run("WORDBOX", "OK", "a", "b", "c"));
 			Assert.Equal(Printed("╔══╗", "║Hi║ one", "╚══╝"), Run("WORDBOX", "Hi", "5", "one"));
+			Assert.Equal(Printed("╔══╗", "║OK║", "╚══╝"), Run("WORDBOX", "OK", "2"));
 			Assert.Equal(Printed("┌─┐ top", "│X│", "└─┘ bottom"), Run("CHARBOX", "X", "top", "bottom"));
 		}
 
@@ -27,6 +28,7 @@ namespace Calrizo.Tests
 		public void CharacterIcons()
 		{
 			Assert.Equal(Printed("┌─┐", "│i│ hello", "└─┘"), Run("INFOICON", "hello"));
+			Assert.Equal(Printed("╔═╗", "║i║", "╚═╝"), Run("INFOICON", "2"));
 			Assert.Equal(Printed("╔═╗ Hey", "║!║", "╚═╝ you"), Run("EXCLAIMICON", "2", @"Hey\nyou"));
 			Assert.Equal(Printed("┌─┐ a", "│?│ b", "└─┘ c"), Run("QUESTIONICON", @"a\nb\nc"));
 			Assert.Equal(Printed("╔════════╗", "║ Hello  ║", "║ world! ║", "╚════════╝"), Run("WRAPPERBOX", "2", @"Hello\nworld!"));

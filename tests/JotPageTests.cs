@@ -42,6 +42,11 @@ namespace Calrizo.Tests
 			Field<CheckBox>(Dialog, "checkBox_CaseSpecific").Checked = false;
 			Press("button_Find_Click", "hello");
 			Assert.Equal(0, Document.SelectionStart);
+			Press("button_Find_Click", "hello");
+			Assert.Equal(13, Document.SelectionStart);
+			Document.Select(Document.Text.Length, 0);
+			Press("button_Find_Click", "");
+			Assert.Contains("Search String Not Found", Message);
 			Document.Text = "";
 			Press("button_Find_Click", "hello");
 			Assert.Contains("NOTHING TO SEARCH", Message);
@@ -60,6 +65,9 @@ namespace Calrizo.Tests
 			Press("button_Replace_Click", "cat", "cats");
 			Assert.Equal("a cats, a Cat, a cats", Document.Text);
 			Assert.Contains("Replaced \"cat\" with \"cats\" 2 times.", Message);
+			Press("button_Replace_Click", "", "x");
+			Assert.Equal("a cats, a Cat, a cats", Document.Text);
+			Assert.Contains("0 times.", Message);
 		}
 
 		[Fact]
@@ -138,6 +146,12 @@ namespace Calrizo.Tests
 				message.Text = "Doctor";
 				Click(dialog, "button_Change_Click");
 				list.SelectedIndex = 1;
+				Click(dialog, "button_Remove_Click");
+				day.Value = 31;
+				Click(dialog, "button_New_Click");
+				Field<MonthCalendar>(dialog, "monthCalendar_TargetDate").SetDate(new DateTime(2026, 2, 10));
+				list.SelectedIndex = 2;
+				Assert.Equal(28, day.Value);
 				Click(dialog, "button_Remove_Click");
 				Field<ComboBox>(dialog, "comboBox_FirstDay").SelectedIndex = 1;
 				Field<MonthCalendar>(dialog, "monthCalendar_TargetDate").SetDate(Date);

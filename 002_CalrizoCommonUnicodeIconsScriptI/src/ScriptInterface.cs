@@ -108,8 +108,9 @@ namespace Calrizo.Common.UnicodeIcons.ScriptInterface
 
 				// The text is the argument after the optional border count: args[1] when no number
 				// is given, args[2] otherwise. A lone numeric argument with nothing after it
-				// throws.
-				lineOne = args[thirdArg];
+				// leaves the text empty.
+				if ( args.Length > thirdArg )
+					lineOne = args[thirdArg];
 			}
 		}
 
@@ -121,7 +122,7 @@ namespace Calrizo.Common.UnicodeIcons.ScriptInterface
 		/// </summary>
 		private static void handleThreeLineIconArguments(int offset, string[] args)
 		{
-			// With no text arguments at all, the else branch runs and reads past the end of args.
+			// With no text arguments at all, no line is set.
 			if ( args.Length == offset )
 			{
 				lineTwo = args[offset-1];
@@ -131,7 +132,7 @@ namespace Calrizo.Common.UnicodeIcons.ScriptInterface
 				lineOne = args[offset-1];
 				lineThree = args[offset];
 			}
-			else
+			else if ( args.Length > (offset+1) )
 			{
 				lineOne = args[offset-1];
 				lineTwo = args[offset];

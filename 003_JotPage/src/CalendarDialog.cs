@@ -302,6 +302,7 @@ namespace JotPage
 			// 
 			// comboBox_FirstDay
 			// 
+			this.comboBox_FirstDay.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBox_FirstDay.Font = new System.Drawing.Font("Arial Narrow", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.comboBox_FirstDay.Items.AddRange(new object[] {
 			"Sunday",
@@ -489,7 +490,9 @@ namespace JotPage
 			if (listBox_Announcements.SelectedItem == null)
 				return;
 			UnicodeIcons.CalendarNotice notice = (UnicodeIcons.CalendarNotice) listBox_Announcements.SelectedItem;
-			numericUpDown_AnnouncementDate.Value = notice.Target;
+			// A notice for a later day than the selected month has (31 after February was chosen)
+			// shows that month's last day.
+			numericUpDown_AnnouncementDate.Value = Math.Min(notice.Target, numericUpDown_AnnouncementDate.Maximum);
 			textBox_Message.Text = notice.Message;
 		}
 

@@ -292,9 +292,10 @@ namespace JotPage
       {
         int locationOffset = this.target.SelectionStart;
         int foundOffset = -1;
-        // If the match is already selected, search from one character past it so repeated Find
-        // moves on instead of finding the same match again.
-        if (this.target.SelectedText == this.textBox_FindText.Text)
+        // If the match is already selected (in either case unless Case Specific is checked),
+        // search from one character past it so repeated Find moves on instead of finding the
+        // same match again.
+        if (this.target.SelectionLength > 0 && String.Compare(this.target.SelectedText, this.textBox_FindText.Text, !this.checkBox_CaseSpecific.Checked) == 0)
         {
           locationOffset++;
         }
@@ -310,7 +311,8 @@ namespace JotPage
         }
 
 
-        if (foundOffset >= 0)
+        // An empty search text is never found, so Replace All cannot loop on it.
+        if (foundOffset >= 0 && this.textBox_FindText.Text.Length > 0)
         {
           lastSearchSuccessful = true;
           this.target.Select(foundOffset, this.textBox_FindText.Text.Length);
