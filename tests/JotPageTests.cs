@@ -135,6 +135,7 @@ namespace Calrizo.Tests
 				NumericUpDown day = Field<NumericUpDown>(dialog, "numericUpDown_AnnouncementDate");
 				TextBox message = Field<TextBox>(dialog, "textBox_Message");
 				ListBox list = Field<ListBox>(dialog, "listBox_Announcements");
+				MonthCalendar calendar = Field<MonthCalendar>(dialog, "monthCalendar_TargetDate");
 				foreach (var notice in new[] { Tuple.Create(14, "Dentist"), Tuple.Create(3, "Rent"), Tuple.Create(20, "Party") })
 				{
 					day.Value = notice.Item1;
@@ -149,12 +150,12 @@ namespace Calrizo.Tests
 				Click(dialog, "button_Remove_Click");
 				day.Value = 31;
 				Click(dialog, "button_New_Click");
-				Field<MonthCalendar>(dialog, "monthCalendar_TargetDate").SetDate(new DateTime(2026, 2, 10));
+				calendar.SetDate(new DateTime(2026, 2, 10));
 				list.SelectedIndex = 2;
 				Assert.Equal(28, day.Value);
 				Click(dialog, "button_Remove_Click");
 				Field<ComboBox>(dialog, "comboBox_FirstDay").SelectedIndex = 1;
-				Field<MonthCalendar>(dialog, "monthCalendar_TargetDate").SetDate(Date);
+				calendar.SetDate(Date);
 				Click(dialog, "button_OK_Click");
 				UnicodeIcons.CalendarNotice[] expected = { new UnicodeIcons.CalendarNotice(14, "Doctor"), new UnicodeIcons.CalendarNotice(20, "Party") };
 				Assert.Equal(UnicodeIcons.Calendar(UnicodeIcons.CalendarSize.ExtraLarge, DayOfWeek.Monday, Date, true, expected), dialog.RenderedCalendar);
