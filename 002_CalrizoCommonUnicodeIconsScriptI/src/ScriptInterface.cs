@@ -72,7 +72,7 @@ namespace Calrizo.Common.UnicodeIcons.ScriptInterface
 		{
 			try
 			{
-				double tempCand = Double.Parse(candidate);
+				Double.Parse(candidate);
 			}
 			catch
 			{
@@ -195,7 +195,7 @@ namespace Calrizo.Common.UnicodeIcons.ScriptInterface
 					case "/ACTIVATION":
 						ActivationForm activateForm = new ActivationForm();
 						activateForm.SetOwner(ActivatedObject.Licensee);
-						activateForm.ShowDialog();		// get the license form to spop up
+						activateForm.ShowDialog();		// get the license form to pop up
 
 						// The dialog returns this exact text when no key was chosen; in that case
 						// the registry is left as it was.
@@ -724,7 +724,7 @@ namespace Calrizo.Common.UnicodeIcons.ScriptInterface
 							break;
 						case "DIVIDERBOX":
 
-							ArrayList annoucements = new ArrayList();
+							ArrayList announcements = new ArrayList();
 
 							i = 1;
 							bool showHeader = false;
@@ -754,20 +754,20 @@ namespace Calrizo.Common.UnicodeIcons.ScriptInterface
 							{
 								// Announcements are read in pairs; an odd count leaves the last
 								// one without a partner and throws.
-								annoucements.Add( new UnicodeIcons.Announcement(args[i],args[++i]) );
+								announcements.Add( new UnicodeIcons.Announcement(args[i],args[++i]) );
 							}
 
 							// -1 means no length was given, so the auto-sized overload is used.
 							if ( dividerLength < 0 )
 							{
 								renderedIcon = UnicodeIcons.DividerBox(showHeader, 
-									(UnicodeIcons.Announcement[]) annoucements.ToArray(typeof(UnicodeIcons.Announcement))
+									(UnicodeIcons.Announcement[]) announcements.ToArray(typeof(UnicodeIcons.Announcement))
 								);
 							}
 							else
 							{
 								renderedIcon = UnicodeIcons.DividerBox(dividerLength, showHeader, 
-									(UnicodeIcons.Announcement[]) annoucements.ToArray(typeof(UnicodeIcons.Announcement))
+									(UnicodeIcons.Announcement[]) announcements.ToArray(typeof(UnicodeIcons.Announcement))
 								);
 							}
 
