@@ -100,7 +100,7 @@ namespace JotPage
 		}
 
 		private void InitializeComponent() {
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(global::JotPage.CalendarDialog));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(CalendarDialog));
 			this.monthCalendar_TargetDate = new System.Windows.Forms.MonthCalendar();
 			this.button_Change = new System.Windows.Forms.Button();
 			this.button_New = new System.Windows.Forms.Button();
@@ -474,13 +474,11 @@ namespace JotPage
 			ArrayList ac = new ArrayList();
 			foreach (UnicodeIcons.CalendarNotice notice in listBox_Announcements.Items)
 				ac.Add(notice);
-			{
-				UnicodeIcons.CalendarNotice[] notices = (UnicodeIcons.CalendarNotice[])ac.ToArray(typeof(UnicodeIcons.CalendarNotice));
-				// SelectionStart is the target date; MaxSelectionCount is 1, so a single day is
-				// selected.
-				renderedCalendar = UnicodeIcons.Calendar(cs,firstDay,monthCalendar_TargetDate.SelectionStart,checkBox_MarkTarget.Checked,notices);
-				this.Close();
-			}
+			UnicodeIcons.CalendarNotice[] notices = (UnicodeIcons.CalendarNotice[])ac.ToArray(typeof(UnicodeIcons.CalendarNotice));
+			// SelectionStart is the target date; MaxSelectionCount is 1, so a single day is
+			// selected.
+			renderedCalendar = UnicodeIcons.Calendar(cs,firstDay,monthCalendar_TargetDate.SelectionStart,checkBox_MarkTarget.Checked,notices);
+			this.Close();
 		}
 
 		private void listBox_Announcements_SelectedIndexChanged(object sender, System.EventArgs e)
