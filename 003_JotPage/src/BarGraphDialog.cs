@@ -469,7 +469,7 @@ namespace JotPage
 			// Empty and duplicate category names are accepted. The cast cannot overflow because
 			// the size box is limited to 1 through 100000.
 			listBox_GraphUnits.Items.Add(
-				new Calrizo.Common.UnicodeIcons.UnicodeIcons.GraphUnit(
+				new UnicodeIcons.GraphUnit(
 				textBox_Category.Text.Trim(),
 				(int)numericUpDown_Size.Value));
 		}
